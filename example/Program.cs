@@ -1,0 +1,2 @@
+// The start; a later change makes it play a level.
+return;

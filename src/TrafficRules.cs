@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class TrafficRules : MonoBehaviour {
+
+    public static float Traf;
+}
