@@ -46,8 +46,7 @@ public class CarController2 : MonoBehaviour {
     private float trafpos = TrafficRules.Traf;
     public AudioClip raceSound;
     /// <summary>
-    /// Starts at 100 and is written to "Hscore" in Start, so the saved value is overwritten with
-    /// the in-memory high score each time a scene with this car loads.
+    /// Starts at 100; Start reads the saved "Hscore" with this as its default and writes it back.
     /// </summary>
     public static int HighScore = 100;
     public static AudioSource source;
@@ -75,10 +74,11 @@ public class CarController2 : MonoBehaviour {
         // Reset here because the field is static and would otherwise keep the value from the
         // previous play of the scene.
         isCollide = false; //when game starts isCollide becomes false
+        CollisionRules.CountScore = 0;
         counter = 0.00f;  //time counter startes
         Bar = Slider.GetComponent<Slider>();  //progress bar taken from the slider object
-        // Runs before any level is completed, so the stored high score always matches the static
-        // value at scene start.
+        // A saved high score is kept; 100 stands until one is saved.
+        HighScore = PlayerPrefs.GetInt("Hscore", HighScore);
         PlayerPrefs.SetInt("Hscore", HighScore);
         source = GetComponent<AudioSource>();
         vol = source.pitch;
@@ -107,11 +107,10 @@ public class CarController2 : MonoBehaviour {
         //needle is mainly responsible for the speedometer / for updating Speed
 
         KMHNeedleRotation = Mathf.Lerp(minimumKMHNeedleAngle, maximumKMHNeedleAngle, count * 20 / maxspeed);
-        // This smoothed value eases 5 * deltaTime of the way toward the target each step, but the
-        // rotation below is set from the unsmoothed value.
+        // This smoothed value eases 5 * deltaTime of the way toward the target each step.
         smoothedNeedleRotation = Mathf.Lerp(smoothedNeedleRotation, KMHNeedleRotation, Time.deltaTime * 5f);
         // The angle is negated so that a higher speed turns the needle clockwise around z.
-        KMHNeedle.transform.eulerAngles = new Vector3(KMHNeedle.transform.eulerAngles.x, KMHNeedle.transform.eulerAngles.y, -KMHNeedleRotation);
+        KMHNeedle.transform.eulerAngles = new Vector3(KMHNeedle.transform.eulerAngles.x, KMHNeedle.transform.eulerAngles.y, -smoothedNeedleRotation);
 
         
         
@@ -183,6 +182,11 @@ public class CarController2 : MonoBehaviour {
 
     void RaceSound()
     {
+        if (!source.isPlaying)
+        {
+            source.clip = raceSound;
+            source.Play();
+        }
     }
 
     void HighScoreCalc()
@@ -263,7 +267,7 @@ public class CarController2 : MonoBehaviour {
                 Time.timeScale = 0f;
                 LevelCompleted.SetActive(true);
                 isLevelcompleted = true;
-                
+                PlayerPrefs.SetInt("unlock", 5);
             }
         }
         else if (StageLevels.count == 5)
@@ -592,6 +596,7 @@ public class CarController2 : MonoBehaviour {
 
     void CountSpeed(int count)
     {
+        CountText.text = count.ToString();
     }
 
     public void NormalSpeed()

@@ -25,10 +25,9 @@ public class CarControllerScript : MonoBehaviour {
     private float maxBrake = 1f;
     
     /// <summary>
-    /// Lowercase start is not a Unity message, so this method only runs if something calls it
-    /// explicitly. Otherwise rb and the center of mass stay unset.
+    /// Sets the center of mass from the centre transform when the scene starts.
     /// </summary>
-    private void start()
+    private void Start()
     {
         rb = GetComponent<Rigidbody>();
         GetComponent<Rigidbody>().centerOfMass =centre.localPosition;

@@ -3,8 +3,8 @@ using UnityEngine;
 public class FirstCarTraffic1 : MonoBehaviour
 {
     /// <summary>
-    /// CarPos is refreshed every physics step from this object's z position, so other scripts and
-    /// TrafficGen read the latest value.
+    /// CarPos is refreshed every physics step from this object's z position, just before TrafficGen
+    /// runs, so other scripts and TrafficGen read the latest value.
     /// </summary>
     public static float CarPos;
     public static GameObject FirstObj;
@@ -15,7 +15,7 @@ public class FirstCarTraffic1 : MonoBehaviour
     void FixedUpdate()
     {
         CarPos = transform.position.z;
-      
+        TrafficGen();
     }
 
     void TrafficGen()

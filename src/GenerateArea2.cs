@@ -13,7 +13,7 @@ public class GenerateArea2 : MonoBehaviour {
 
     void OnTriggerEnter(Collider col)
     {
-       
+        secNextObject = AreaManager.currObject;
         // Mirror of GenerateArea: the current section jumps 1280 units past the second one, so the
         // two sections leapfrog forever without instantiating.
         if (col.gameObject.name == "jeep" && StageLevels.count >= 0 && StageLevels.count <= 10)

@@ -73,9 +73,9 @@ public class MainMenuUI : MonoBehaviour
             Stage3Panel.SetActive(false);
         }
 
-        // "unlock" holds the highest unlocked level of stage 1 (2 to 10); each value hides the
-        // lock overlay of that level and every lower one. Level 1 has no lock. Missing or other
-        // values hide nothing.
+        // "unlock" holds the highest unlocked level of stage 1 (2 to 10, or 11 once level 10 is
+        // finished); each value hides the lock overlay of that level and every lower one. Level 1
+        // has no lock. A missing key or a lower value hides nothing.
         if (PlayerPrefs.GetInt("unlock") == 2)
         {
             Level2Unlock.SetActive(false);
@@ -144,7 +144,7 @@ public class MainMenuUI : MonoBehaviour
             Level9Unlock.SetActive(false);
         }
         else
-        if (PlayerPrefs.GetInt("unlock") == 10)
+        if (PlayerPrefs.GetInt("unlock") >= 10)
         {
             Level2Unlock.SetActive(false);
             Level3Unlock.SetActive(false);
@@ -228,7 +228,7 @@ public class MainMenuUI : MonoBehaviour
             Level19Unlock.SetActive(false);
         }
         else
-        if (PlayerPrefs.GetInt("unlock2") == 20)
+        if (PlayerPrefs.GetInt("unlock2") >= 20)
         {
             Level12Unlock.SetActive(false);
             Level13Unlock.SetActive(false);
@@ -312,7 +312,7 @@ public class MainMenuUI : MonoBehaviour
             Level29Unlock.SetActive(false);
         }
         else
-        if (PlayerPrefs.GetInt("unlock3") == 30)
+        if (PlayerPrefs.GetInt("unlock3") >= 30)
         {
             Level22Unlock.SetActive(false);
             Level23Unlock.SetActive(false);
