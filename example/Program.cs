@@ -1,7 +1,6 @@
 // The start: `dotnet run --project example -- N` plays level N (1 to 30, default 1) the way a player
 // would, with this example in the engine's part. The scripts' Debug.Log lines go to standard error.
 using System;
-using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -47,7 +46,6 @@ static Scene ShowMenu()
     var menu = Scene.Load(0);
     menu.Open();
     menu.Step();
-    var open = Enumerable.Range(1, 30).Where(n => menu.Objects.All(o => o.name != $"Level{n}Unlock" || !o.activeSelf));
-    Console.WriteLine($"menu: high score {menu.Get<Text>("HighScore").text}; levels open: {string.Join(" ", open)}");
+    Console.WriteLine($"menu: high score {menu.Get<Text>("HighScore").text}; levels open: {menu.OpenLevels()}");
     return menu;
 }

@@ -50,6 +50,9 @@ public class Scene
         Time.time += Time.deltaTime;
     }
 
+    // The levels whose lock overlay is off; levels 1, 11 and 21 have none.
+    public string OpenLevels() => string.Join(" ", Enumerable.Range(1, 30).Where(n => Objects.All(o => o.name != $"Level{n}Unlock" || !o.activeSelf)));
+
     public static Scene Load(int index) => index == 0 ? Menu() : index == 1 ? Game() : Loading();
 
     // Scene 0: the main menu with its panels, the 27 lock overlays and the high-score text.

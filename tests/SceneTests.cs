@@ -24,6 +24,21 @@ public abstract class SceneTests
         CollisionRules.CountScore = 0;
     }
 
+    // The game scene opened at a level, as the loading screen leaves it.
+    protected static Scene OpenGame(int level)
+    {
+        StageLevels.count = level;
+        var game = Scene.Game();
+        game.Open();
+        return game;
+    }
+
+    protected static void Steps(Scene scene, int count)
+    {
+        for (int step = 0; step < count; step++)
+            scene.Step();
+    }
+
     // What the stand-ins print (ads, sounds, links) while the action runs.
     protected static string Output(Action action)
     {
