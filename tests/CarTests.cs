@@ -130,7 +130,7 @@ public class CarTests : SceneTests
     {
         var game = OpenGame(level);
         var jeep = game["jeep"];
-        jeep.transform.position = new Vector3(-358f, 4.39f, target - 1.5f);
+        PlaceJeep(game, target - 1.5f);
         var output = Output(() => game.Step());
         Assert.Equal(target, game.Get<Slider>("Slider").maxValue);
         Assert.Equal(1f, Time.timeScale);
@@ -148,7 +148,7 @@ public class CarTests : SceneTests
     public void Level0NeverCompletes()
     {
         var game = OpenGame(0);
-        game["jeep"].transform.position = new Vector3(-358f, 4.39f, 100000f);
+        PlaceJeep(game, 100000f);
         game.Step();
         Assert.Equal(1f, Time.timeScale);
         Assert.False(game["LevelCompleted"].activeSelf);

@@ -5,7 +5,7 @@ public class RoadTests : SceneTests
 {
     static void DriveTo(Scene game, float z)
     {
-        game["jeep"].transform.position = new Vector3(-358f, 4.39f, z - 0.5f);
+        PlaceJeep(game, z - 0.5f);
         game.Step();
     }
 

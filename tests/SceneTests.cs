@@ -33,6 +33,9 @@ public abstract class SceneTests
         return game;
     }
 
+    // Puts the jeep on its lane at z, as if it had driven there.
+    protected static void PlaceJeep(Scene game, float z) => game["jeep"].transform.position = new Vector3(-358f, 4.39f, z);
+
     protected static void Steps(Scene scene, int count)
     {
         for (int step = 0; step < count; step++)

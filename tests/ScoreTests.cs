@@ -7,7 +7,7 @@ public class ScoreTests : SceneTests
     public void OnlyTheJeepEnteringATrafficCarScores()
     {
         var game = OpenGame(0);
-        game["jeep"].transform.position = new Vector3(-358f, 4.39f, 299.5f);
+        PlaceJeep(game, 299.5f);
         game.Step();
         Assert.Equal(1, CollisionRules.CountScore);
 
@@ -28,14 +28,14 @@ public class ScoreTests : SceneTests
         // An equal score writes nothing.
         PlayerPrefs.DeleteAll();
         CollisionRules.CountScore = 150;
-        game["jeep"].transform.position = new Vector3(-358f, 4.39f, 8000f);
+        PlaceJeep(game, 8000f);
         game.Step();
         Assert.Equal(-1, PlayerPrefs.GetInt("Hscore", -1));
 
         Time.timeScale = 1f;
         game = OpenGame(1);
         CollisionRules.CountScore = 151;
-        game["jeep"].transform.position = new Vector3(-358f, 4.39f, 8000f);
+        PlaceJeep(game, 8000f);
         game.Step();
         Assert.Equal(151, PlayerPrefs.GetInt("Hscore"));
 
