@@ -35,12 +35,13 @@ public class Scene
         Send("Start");
     }
 
-    // One physics step; a trigger or car whose z the jeep reaches in it gets OnTriggerEnter, once.
+    // One frame with one physics step; a trigger or car whose z the jeep reaches in it gets OnTriggerEnter, once.
     public void Step()
     {
         var jeep = Objects.FirstOrDefault(o => o.name == "jeep");
         float before = jeep?.transform.position.z ?? 0f;
         Send("FixedUpdate");
+        Send("Update");
         foreach (var obj in Objects.Where(o => jeep != null && o != jeep && o.activeSelf && o.GetComponent<Collider>() != null).ToArray())
         {
             float z = obj.transform.position.z;

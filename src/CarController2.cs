@@ -587,6 +587,7 @@ public class CarController2 : MonoBehaviour {
         // Levels(), so the ad is shown once per completion.
         if (isLevelcompleted)
         {
+            HighScoreCalc();
             AdsManager.Instance.ShowUnityAdmobApplovinStartapp();
             isCollide = true;
             isLevelcompleted = false;

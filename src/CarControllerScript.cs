@@ -71,14 +71,15 @@ public class CarControllerScript : MonoBehaviour {
         isRacing = false;
         noRacing = true;
         i = 0.2f;
+        reverse = 14f;
        
     }
 
     public void noRace()
     {
         Debug.Log("noRace Called");
-        // reverse starts at 14, above maxReverse 12. It is then set to moveSpeed - i, so the loop
-        // continues only while that result stays above 12.
+        // Each release sets reverse to 14, above maxReverse 12. It is then set to moveSpeed - i, so
+        // the loop continues only while that result stays above 12.
         if (reverse > maxReverse)
         {
             reverse = moveSpeed - i;
@@ -103,6 +104,7 @@ public class CarControllerScript : MonoBehaviour {
         brakePos = transform.position.z;
         Debug.Log(string.Format("Z original:{0}",brakePos));
         j = 1f;
+        brakeSpeed = 5f;
     }
 
     public void brake()
@@ -120,9 +122,9 @@ public class CarControllerScript : MonoBehaviour {
         {
             if (j < 5f)
             {
-                // j grows by 0.5 each call and is subtracted each time, so brakeSpeed quickly goes
-                // negative and the car moves backward until j reaches 5.
-                brakeSpeed = brakeSpeed - j;
+                // j grows by 0.5 each call and is subtracted each time, so brakeSpeed quickly falls
+                // to 0 and the car stands until j reaches 5.
+                brakeSpeed = Mathf.Max(brakeSpeed - j, 0f);
                 j = j + 0.5f;
                 transform.Translate(Vector3.forward * (brakeSpeed*(Time.deltaTime*filter)));
                

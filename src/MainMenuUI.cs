@@ -40,7 +40,7 @@ public class MainMenuUI : MonoBehaviour
         AdsManager.Instance.ShownativeaddsmallTopLeft();
     }
    
-    void FixedUpdate()
+    void Update()
     {
         // Escape handling backs out one panel at a time; each check reads the panel state before
         // the next, so order matters when several are active.

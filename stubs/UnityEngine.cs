@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine, which is not here: only the types and members that src/ calls, plus the
 // few that the host (example/, tests/) sets to drive it (Input.acceleration, Input.keyDown, Time.time).
 // No rendering, physics or sound: transforms move, objects are copied and destroyed, and the host sends
-// the engine's messages (Awake, Start, FixedUpdate, OnTriggerEnter) with SendMessage.
+// the engine's messages (Awake, Start, FixedUpdate, Update, OnTriggerEnter) with SendMessage.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -160,6 +160,7 @@ namespace UnityEngine
     {
         public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp(t, 0f, 1f);
         public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;
+        public static float Max(float a, float b) => a > b ? a : b;
     }
 
     // The art is missing: each path loads a blank placeholder named after its last part.
@@ -189,7 +190,7 @@ namespace UnityEngine
 
     public static class Input
     {
-        // Set by the host: the phone's tilt, and the key pressed in this step.
+        // Set by the host: the phone's tilt, and the key pressed in this frame.
         public static Vector3 acceleration;
         public static KeyCode keyDown;
         public static bool GetKeyDown(KeyCode key) => key == keyDown;

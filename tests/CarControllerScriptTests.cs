@@ -34,7 +34,7 @@ public class CarControllerScriptTests : SceneTests
     }
 
     [Fact]
-    public void ReleaseCoastsAndBrakeRollsBackThenHolds()
+    public void ReleaseCoastsAndBrakeSlowsThenHoldsEachTime()
     {
         var car = OpenCar();
         car.SendMessage("OnButtonPress");
@@ -50,6 +50,18 @@ public class CarControllerScriptTests : SceneTests
 
         car.SendMessage("OnBrakePress");
         Updates(car, 20);
-        Assert.Equal(-0.38f, car.transform.position.z - before, 4);
+        Assert.Equal(0.07f, car.transform.position.z - before, 4);
+
+        car.SendMessage("OnButtonPress");
+        Updates(car, 10);
+        car.SendMessage("OnButtonRelease");
+        before = car.transform.position.z;
+        car.SendMessage("Update");
+        Assert.Equal(0.298f, car.transform.position.z - before, 4);
+        Updates(car, 100);
+        before = car.transform.position.z;
+        car.SendMessage("OnBrakePress");
+        Updates(car, 20);
+        Assert.Equal(0.07f, car.transform.position.z - before, 4);
     }
 }

@@ -130,6 +130,7 @@ public class CarTests : SceneTests
     {
         var game = OpenGame(level);
         var jeep = game["jeep"];
+        CollisionRules.CountScore = 101;
         PlaceJeep(game, target - 1.5f);
         var output = Output(() => game.Step());
         Assert.Equal(target, game.Get<Slider>("Slider").maxValue);
@@ -140,6 +141,7 @@ public class CarTests : SceneTests
         Assert.True(game.Get<AudioSource>("jeep").mute);
         Assert.True(game["LevelCompleted"].activeSelf);
         Assert.Equal(next, PlayerPrefs.GetInt(key));
+        Assert.Equal(101, PlayerPrefs.GetInt("Hscore"));
         Assert.Equal(1, output.Split("StartApp interstitial").Length - 1);
         Assert.Equal(target + 1.5f, jeep.transform.position.z, 2);
     }

@@ -11,10 +11,11 @@ public class MenuTests : SceneTests
         return menu;
     }
 
+    // The key is down for one frame, in which no physics step runs.
     static void Escape(Scene menu)
     {
         Input.keyDown = KeyCode.Escape;
-        menu.Step();
+        menu.Send("Update");
         Input.keyDown = KeyCode.None;
     }
 
