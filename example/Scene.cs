@@ -35,7 +35,8 @@ public class Scene
         Send("Start");
     }
 
-    // One frame with one physics step; a trigger or car whose z the jeep reaches in it gets OnTriggerEnter, once.
+    // One frame with one physics step; a trigger or car whose z the jeep reaches in it gets
+    // OnTriggerEnter, once.
     public void Step()
     {
         var jeep = Objects.FirstOrDefault(o => o.name == "jeep");
