@@ -37,31 +37,22 @@ public class CarControllerScriptTests : SceneTests
     public void ReleaseCoastsAndBrakeSlowsThenHoldsEachTime()
     {
         var car = OpenCar();
-        car.SendMessage("OnButtonPress");
-        Updates(car, 10);
-        car.SendMessage("OnButtonRelease");
-        float before = car.transform.position.z;
-        car.SendMessage("Update");
-        Assert.Equal(0.198f, car.transform.position.z - before, 4);
-        Updates(car, 100);
-        before = car.transform.position.z;
-        car.SendMessage("Update");
-        Assert.Equal(before, car.transform.position.z);
+        foreach (float coast in new[] { 0.198f, 0.298f })
+        {
+            car.SendMessage("OnButtonPress");
+            Updates(car, 10);
+            car.SendMessage("OnButtonRelease");
+            float before = car.transform.position.z;
+            car.SendMessage("Update");
+            Assert.Equal(coast, car.transform.position.z - before, 4);
+            Updates(car, 100);
+            before = car.transform.position.z;
+            car.SendMessage("Update");
+            Assert.Equal(before, car.transform.position.z);
 
-        car.SendMessage("OnBrakePress");
-        Updates(car, 20);
-        Assert.Equal(0.07f, car.transform.position.z - before, 4);
-
-        car.SendMessage("OnButtonPress");
-        Updates(car, 10);
-        car.SendMessage("OnButtonRelease");
-        before = car.transform.position.z;
-        car.SendMessage("Update");
-        Assert.Equal(0.298f, car.transform.position.z - before, 4);
-        Updates(car, 100);
-        before = car.transform.position.z;
-        car.SendMessage("OnBrakePress");
-        Updates(car, 20);
-        Assert.Equal(0.07f, car.transform.position.z - before, 4);
+            car.SendMessage("OnBrakePress");
+            Updates(car, 20);
+            Assert.Equal(0.07f, car.transform.position.z - before, 4);
+        }
     }
 }
