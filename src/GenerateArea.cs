@@ -13,22 +13,22 @@ public class GenerateArea : MonoBehaviour {
         if (col.gameObject.name == "jeep" && StageLevels.count >= 0 && StageLevels.count <= 10)
         {
             // Example: current section at z 2560 puts the second one at 3840.
-            var carZ = AreaManager.currObject.transform.position.z;
-            AreaManager.currObject2.transform.position = new Vector3(0, 0f, carZ + 1280);
+            var sectionZ = AreaManager.currObject.transform.position.z;
+            AreaManager.currObject2.transform.position = new Vector3(0, 0f, sectionZ + 1280);
             AreaManager.currObject2.SetActive(true);
         }
         else
         if (col.gameObject.name == "jeep" && StageLevels.count >= 11 && StageLevels.count <= 20)
         {
-            var carZ = AreaManager.currObject.transform.position.z;
-            AreaManager.currObject2.transform.position = new Vector3(0, 0f, carZ + 1280);
+            var sectionZ = AreaManager.currObject.transform.position.z;
+            AreaManager.currObject2.transform.position = new Vector3(0, 0f, sectionZ + 1280);
             AreaManager.currObject2.SetActive(true);
         }
         else
         if (col.gameObject.name == "jeep" && StageLevels.count >= 21 && StageLevels.count <= 30)
         {
-            var carZ = AreaManager.currObject.transform.position.z;
-            AreaManager.currObject2.transform.position = new Vector3(0, 0f, carZ + 1280);
+            var sectionZ = AreaManager.currObject.transform.position.z;
+            AreaManager.currObject2.transform.position = new Vector3(0, 0f, sectionZ + 1280);
             AreaManager.currObject2.SetActive(true);
         }
 

@@ -18,20 +18,20 @@ public class GenerateArea2 : MonoBehaviour {
         // two sections leapfrog forever without instantiating.
         if (col.gameObject.name == "jeep" && StageLevels.count >= 0 && StageLevels.count <= 10)
         {
-            var carZ = AreaManager.currObject2.transform.position.z;
-            AreaManager.currObject.transform.position = new Vector3(0, 0f, carZ + 1280);
+            var sectionZ = AreaManager.currObject2.transform.position.z;
+            AreaManager.currObject.transform.position = new Vector3(0, 0f, sectionZ + 1280);
         }
         else
         if (col.gameObject.name == "jeep" && StageLevels.count >= 11 && StageLevels.count <= 20)
         {
-            var carZ = AreaManager.currObject2.transform.position.z;
-            AreaManager.currObject.transform.position = new Vector3(0, 0f, carZ + 1280);
+            var sectionZ = AreaManager.currObject2.transform.position.z;
+            AreaManager.currObject.transform.position = new Vector3(0, 0f, sectionZ + 1280);
         }
         else
         if (col.gameObject.name == "jeep" && StageLevels.count >= 21 && StageLevels.count <= 30)
         {
-            var carZ = AreaManager.currObject2.transform.position.z;
-            AreaManager.currObject.transform.position = new Vector3(0, 0f, carZ + 1280);
+            var sectionZ = AreaManager.currObject2.transform.position.z;
+            AreaManager.currObject.transform.position = new Vector3(0, 0f, sectionZ + 1280);
         }
 
     }

@@ -16,10 +16,10 @@ public class GenerateArea3 : MonoBehaviour {
         // past secNextObject.
         if (col.gameObject.name == "Stockcar")
         {
-            var carZ = GenerateArea2.secNextObject.transform.position.z;
+            var sectionZ = GenerateArea2.secNextObject.transform.position.z;
 
 
-            thirdNextObject = Instantiate(Resources.Load("prefabs/Area2"), new Vector3(0, 0, carZ + 1280), Quaternion.identity) as GameObject;
+            thirdNextObject = Instantiate(Resources.Load("prefabs/Area2"), new Vector3(0, 0, sectionZ + 1280), Quaternion.identity) as GameObject;
             count = 1;
             // The replaced Area3 was captured before this assignment, so the old section is the
             // one destroyed.

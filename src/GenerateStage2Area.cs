@@ -15,8 +15,8 @@ public class GenerateStage2Area : MonoBehaviour {
         {
            
 
-            var carZ = AreaManager.currObject.transform.position.z;
-            nextObject = Instantiate(Resources.Load("prefabs/Stage2"), new Vector3(0, 0, carZ + 1280), Quaternion.identity) as GameObject;
+            var sectionZ = AreaManager.currObject.transform.position.z;
+            nextObject = Instantiate(Resources.Load("prefabs/Stage2"), new Vector3(0, 0, sectionZ + 1280), Quaternion.identity) as GameObject;
 
             AreaManager.currObject = nextObject;
             Destroy(prevObject, 25);
