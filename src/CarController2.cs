@@ -24,7 +24,7 @@ public class CarController2 : MonoBehaviour {
     public Transform centre;
     private bool isRacing;
     private bool noRacing;
-    private bool brakeVlaue;
+    private bool brakeValue;
     private float i;
     private float j;
     private float brakePos;
@@ -166,7 +166,7 @@ public class CarController2 : MonoBehaviour {
                         source.pitch = 0.1f;
                     }
                 }
-                else if (brakeVlaue && !noRacing)
+                else if (brakeValue && !noRacing)
                 {
                     brake();  //applying the brake
                 }
@@ -739,7 +739,7 @@ public class CarController2 : MonoBehaviour {
 
     public void OnBrakePress()
     {
-        brakeVlaue = true;
+        brakeValue = true;
         noRacing = false;
         brake();
         // j is set after brake() has already run once for this press.
@@ -748,7 +748,7 @@ public class CarController2 : MonoBehaviour {
 
     public void brake()
     {
-        if (brakeVlaue && !noRacing)
+        if (brakeValue && !noRacing)
         {
 
             // This local value is not used later in the method.

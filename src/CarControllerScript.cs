@@ -10,7 +10,7 @@ public class CarControllerScript : MonoBehaviour {
     public Transform centre;
     private bool isRacing;
     private bool noRacing;
-    private bool brakeVlaue;
+    private bool brakeValue;
     private float i;
     private float j;
     private float brakePos;
@@ -99,7 +99,7 @@ public class CarControllerScript : MonoBehaviour {
 
     public void OnBrakePress()
     {
-        brakeVlaue = true;
+        brakeValue = true;
         noRacing = false;
         brakePos = transform.position.z;
         Debug.Log(string.Format("Z original:{0}",brakePos));
@@ -179,7 +179,7 @@ public class CarControllerScript : MonoBehaviour {
         {
             noRace();
         }
-        else if (brakeVlaue && !noRacing)
+        else if (brakeValue && !noRacing)
         {
             brake();
         }
