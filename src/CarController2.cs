@@ -605,14 +605,14 @@ public class CarController2 : MonoBehaviour {
         Clamp();
         {
 
-            float pos1 = transform.position.z;
+            float oldPos = transform.position.z;
             // Translate moves in local space, so any rotation of the car changes the z gain. With
             // no rotation the gain is 1, so count becomes 1 here until Race, noRace or brake
             // overwrite it later in the same step.
             transform.Translate(Vector3.forward * 1f);
-            float pos2 = transform.position.z;
+            float newPos = transform.position.z;
 
-            float dist = (pos2 - pos1); //this will be the distance, speed = distance/time
+            float dist = (newPos - oldPos); //this will be the distance, speed = distance/time
 
             count = (int)dist; //the speedometer will be accessed using dist variable
 
@@ -628,21 +628,15 @@ public class CarController2 : MonoBehaviour {
     /// </summary>
     public void Clamp()
     {
-        float pos1 = transform.position.x;
-        float pos2 = transform.position.y;
-        float pos3 = transform.position.z;
+        float x = transform.position.x;
+        float y = transform.position.y;
+        float z = transform.position.z;
 
         //clamping the car horizontally
         float Hmin = -388f;
         float Hmax = -316f;
 
-        float Pveritical = 4.39f;
-        float Nveritical = 4.39f;
-
-        float Pmin = pos3;
-        float Nmin = pos3 + 1280f;
-
-        transform.position = new Vector3(Mathf.Clamp(pos1, Hmin, Hmax), pos2, pos3);
+        transform.position = new Vector3(Mathf.Clamp(x, Hmin, Hmax), y, z);
 
 
 
@@ -751,8 +745,6 @@ public class CarController2 : MonoBehaviour {
         if (brakeValue && !noRacing)
         {
 
-            // This local value is not used later in the method.
-            float maxBrakeSpeed = moveSpeed + 70f;
             if (moveSpeed > maxReverse)
             {
                 // Removes 4 per step while above 12, so braking from 400 reaches the floor in

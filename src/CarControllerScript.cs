@@ -109,9 +109,6 @@ public class CarControllerScript : MonoBehaviour {
 
     public void brake()
     {
-        float x = transform.position.x;
-        float y = transform.position.y;
-        
         Debug.Log("Brake");
 
         Debug.Log(string.Format("Z position:{0}", brakePos));
@@ -140,19 +137,19 @@ public class CarControllerScript : MonoBehaviour {
 
     private void TiltControl()
     {
-        Vector3 obj = Vector3.zero;
+        Vector3 dir = Vector3.zero;
 
-        obj.x = Input.acceleration.x;
+        dir.x = Input.acceleration.x;
 
         // sqrMagnitude 1.2 means normalizing applies only when |x| exceeds about 1.095.
-        if (obj.sqrMagnitude > 1.2)
+        if (dir.sqrMagnitude > 1.2)
         {
-            obj.Normalize();
+            dir.Normalize();
         }
 
-        obj *= Time.deltaTime;
+        dir *= Time.deltaTime;
 
-        transform.Translate(obj * speed);
+        transform.Translate(dir * speed);
 
     }
 
