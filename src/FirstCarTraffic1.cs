@@ -25,7 +25,7 @@ public class FirstCarTraffic1 : MonoBehaviour
         if (CarPos < CarController2.JeepPos)
         {
             firstPos = CarController2.JeepPos + 20;
-            Traffic1 = Instantiate((GameObject)Resources.Load("prefabs/Traffic2"), new Vector3(-358f, 10.31798f, firstPos), Quaternion.identity) as GameObject;
+            Traffic1 = Instantiate((GameObject)Resources.Load("prefabs/Traffic2"), new Vector3(-358f, 10.31798f, firstPos), Quaternion.identity);
         }
     }
 
